@@ -406,8 +406,7 @@ public partial class StageManager : MonoBehaviour {
 				}
 				if (dialogueLine == 3 && lastDialogueLine != dialogueLine) {
 					duncanCinematicsInstance.animation.CrossFade ("IdleLight");
-					// No bubble is raised on this line, so kingMoonstarActions must already hold a
-					// bubble instance here.
+					kingMoonstarActions.EnemyBubbleUp (2, 0.1f, 1);
 					kingMoonstarActions.enemyBubbleInstance.GetComponent<EnemyBubble> ().cinematic = true;
 				}
 				if (dialogueLine == 4 && lastDialogueLine != dialogueLine) {
@@ -666,7 +665,7 @@ public partial class StageManager : MonoBehaviour {
 					duncanCinematicsInstance.animation.CrossFade ("IdleLight");
 				}
 				if (dialogueLine == 10 && lastDialogueLine != dialogueLine) {
-					katyCinematics.animation.CrossFade ("Talk");
+					katyCinematicsInstance.animation.CrossFade ("Talk");
 				}
 			}
 		}

@@ -176,7 +176,7 @@ public partial class StageManager : MonoBehaviour {
 			yield return StartCoroutine(CloseShutter());
 			GUIManager.Instance.ShutterPercentage(0);
 			ClearToGame();
-			StartCoroutine(StartBossMode());
+			StartCoroutine(SetStoryMode());
 		}
 		if(currentCinematic == 2)
 		{
@@ -251,7 +251,7 @@ public partial class StageManager : MonoBehaviour {
 	/// <summary>
 	/// Refresh the position of the youshi.
 	/// </summary>
-	IEnumerator SetYoshi(Vector3 position){
+	IEnumerator SetPlayer(Vector3 position){
 
 		characterInstance = (GameObject) Instantiate(GameManager.Instance.selectedPlayer,
 		                             position, Quaternion.identity);
@@ -318,7 +318,7 @@ public partial class StageManager : MonoBehaviour {
 	/// <summary>
 	/// Restarts the status of all the characters.
 	/// </summary>
-	IEnumerator RestartLevel(){
+	IEnumerator ClearToCinematic(){
 		
 		GameObject[] enemiesInLevel;
 		enemiesInLevel = null;
@@ -352,5 +352,236 @@ public partial class StageManager : MonoBehaviour {
 		DestroyAllObjectsWithTag("WeaponStrange");
 		//Destroy Boss
 		DestroyAllObjectsWithTag("Boss");
+	}
+	
+	/// <summary>
+	/// Plays cinematic 0 (the intro), 1 (the boss's start) or 2 (the boss's end). Play, if on, is
+	/// cleared first; the characters stand at the player's start, facing +z, with the camera behind.
+	/// </summary>
+	public virtual IEnumerator StartCinematic(int cinematic){
+		if(gameModeStory || gameModeBoss)
+		{
+			yield return StartCoroutine(CloseShutter());
+			yield return StartCoroutine(ClearToCinematic());
+		}
+		currentCinematic = cinematic;
+		Vector3 start = storyStartPositions.player;
+		SetCinematicCamera(start + new Vector3(0, 0.3f, -2.2f), Vector3.zero, 60);
+		SetKatyCinematics(start, Vector3.zero);
+		SetDuncanCinematics(start + Vector3.right, Vector3.zero);
+		if(stage == 4)
+		{
+			SetKingMoonstarCinematics(start + Vector3.forward * 2, Vector3.zero);
+			SetAvionProfesorCinematics(start + Vector3.right + Vector3.forward * 2, Vector3.zero);
+		}
+		StartCoroutine(PlaySound(cinematicMusic[cinematic], true));
+		yield return StartCoroutine(OpenShutter());
+		Dialogue[][] dialogues = {dialogueIntro, dialogueBossStart, dialogueBossEnd};
+		yield return StartCoroutine(PlayDialogue(dialogues[cinematic], true));
+	}
+	
+	public virtual IEnumerator StartBossCinematic(){
+		return StartCinematic(1);
+	}
+	
+	public virtual void StartAdvice(Dialogue[] advice){
+		GameManager.Instance.ToogleAdvice();
+		StartCoroutine(PlayDialogue(advice, false));
+	}
+	
+	/// <summary>
+	/// Shows each line until a tap while its box is up, running the cinematic's actions for it;
+	/// then hides the box and hands on to DialogueSystem.
+	/// </summary>
+	IEnumerator PlayDialogue(Dialogue[] lines, bool cinematic){
+		GUIManager.Instance.ShowDialogue();
+		for(int i = 0; i < lines.Length; i++)
+		{
+			GUIManager.Instance.dialogue = lines[i];
+			if(cinematic)
+				StartCoroutine(DialogueLevel1(i));
+			do
+				yield return null;
+			while(!(Input.GetMouseButtonDown(0) && GUIManager.Instance.showingDialogue));
+		}
+		GUIManager.Instance.HideDialogue();
+		yield return StartCoroutine(DialogueSystem());
+	}
+	
+	/// <summary>
+	/// The scene's waypoints, tagged "Waypoint", by name. Each one's x scale is its radius.
+	/// </summary>
+	public virtual void GetWaypoints(){
+		waypoints = GameObject.FindGameObjectsWithTag("Waypoint");
+		System.Array.Sort(waypoints, (a, b) => string.CompareOrdinal(a.name, b.name));
+		numberOfWaypoints = waypoints.Length;
+		waypointsSpawnRadius = new float[numberOfWaypoints];
+		waypointsRadiusToCheck = new float[numberOfWaypoints];
+		waypointsAreaToCalculateDistribution = new float[numberOfWaypoints];
+		for(int i = 0; i < numberOfWaypoints; i++)
+		{
+			float radius = waypoints[i].transform.localScale.x;
+			waypointsSpawnRadius[i] = radius;
+			waypointsRadiusToCheck[i] = radius;
+			waypointsAreaToCalculateDistribution[i] = Mathf.PI * radius * radius;
+		}
+	}
+	
+	public virtual void SetAircraft(Vector3 position){
+		aircraftInstance = (GameObject)Instantiate(aircraftPrefab, position, Quaternion.identity);
+	}
+	
+	public virtual void SetBoss(Vector3 position, Vector3 euler){
+		bossInstance = (GameObject)Instantiate(bossPrefab, position, Quaternion.Euler(euler));
+	}
+	
+	/// <summary>
+	/// Places the UFO, named "ufo" for the missiles, with the waypoints and its odds, and starts it.
+	/// </summary>
+	public virtual void SetUfo(Vector3 position){
+		ufoInstance = (GameObject)Instantiate(ufoPrefab, position, Quaternion.identity);
+		ufoInstance.name = "ufo";
+		Ufo ufo = (Ufo)ufoInstance.GetComponent(typeof(Ufo));
+		ufo.numberOfWaypoints = numberOfWaypoints;
+		ufo.waypoints = waypoints;
+		ufo.waypointsSpawnRadius = waypointsSpawnRadius;
+		ufo.waypointsRadiusToCheck = waypointsRadiusToCheck;
+		ufo.waypointsAreaToCalculateDistribution = waypointsAreaToCalculateDistribution;
+		if(GameManager.Instance.survivalMode)
+		{
+			ufo.maxEnemies = survivalModeMaxEnemies;
+			ufo.SetNewEnemiesFrecuencies(enemiesFrecuenciesSurvival);
+		}
+		else
+			CalculateRocketBarCheckPoint();
+		ufo.StartCoroutine(ufo.StartUfo());
+	}
+	
+	/// <summary>
+	/// The UFO in play, if any, gets the hits taken so far, and its smoke.
+	/// </summary>
+	public virtual void SetHits(){
+		if(ufoInstance != null)
+			Ufo.Instance.SetHits(ufoHits);
+	}
+	
+	/// <summary>
+	/// A rocket hit the UFO: the next rocket bar begins.
+	/// </summary>
+	public virtual void Hit(){
+		ufoHits += 1;
+		CalculateRocketBarCheckPoint();
+	}
+	
+	/// <summary>
+	/// Sets up rocket bar ufoHits (the last bar at most): its points to fill, its special spawns and
+	/// the UFO's enemy odds.
+	/// </summary>
+	public virtual void CalculateRocketBarCheckPoint(){
+		int bar = Mathf.Min(ufoHits, rocketBarMaxPointsNumber.Length - 1);
+		rocketBarMaxPoints = rocketBarMaxPointsNumber[bar];
+		specialSpawnInBar = specialSpawnInBarNumber[bar];
+		rocketBarPoints = 0;
+		if(ufoInstance != null)
+			Ufo.Instance.SetNewEnemiesFrecuencies((UnityScript.Lang.Array)enemiesFrecuenciesPerBar[bar]);
+	}
+	
+	public virtual IEnumerator OpenShutter(){
+		return MoveShutter(100);
+	}
+	
+	public virtual IEnumerator CloseShutter(){
+		return MoveShutter(0);
+	}
+	
+	/// <summary>
+	/// Moves the shutter from where it stands to the percentage, 200 a second.
+	/// </summary>
+	IEnumerator MoveShutter(float percentage){
+		float current = GUIManager.Instance.shutter;
+		while(current != percentage)
+		{
+			current = Mathf.MoveTowards(current, percentage, 200 * Time.deltaTime);
+			GUIManager.Instance.ShutterPercentage(current);
+			yield return null;
+		}
+	}
+	
+	/// <summary>
+	/// Fades out what plays over audioFadeTime, then plays the clip at its volume.
+	/// </summary>
+	public virtual IEnumerator PlaySound(AudioClipPlus sound, bool loop){
+		float volume = audioSource.volume;
+		for(float t = audioFadeTime; t > 0 && audioSource.isPlaying; t -= Time.deltaTime)
+		{
+			audioSource.volume = volume * t / audioFadeTime;
+			yield return null;
+		}
+		audioSource.clip = sound.clip;
+		audioSource.volume = sound.volume;
+		audioSource.loop = loop;
+		audioSource.Play();
+	}
+	
+	public virtual void ClearToGame(){
+		DestroyObjectsInArray(new GameObject[] {katyCinematicsInstance, duncanCinematicsInstance, avionProfesorCinematicsInstance, ufoCinematicsInstance, kingMoonstarCinematicsInstance, princessCinematicsInstance, bossCinematicsInstance});
+	}
+	
+	public virtual void DestroyObjectsInArray(GameObject[] objects){
+		for(int i = 0; i < objects.Length; i++)
+			Destroy(objects[i]);
+	}
+	
+	public virtual void DestroyAllObjectsWithTag(string tag){
+		DestroyObjectsInArray(GameObject.FindGameObjectsWithTag(tag));
+	}
+	
+	public virtual void SetKatyCinematics(Vector3 position, Vector3 euler){
+		katyCinematicsInstance = PlaceCinematics(katyCinematics, position, euler, out katyActions);
+	}
+	
+	public virtual void SetDuncanCinematics(Vector3 position, Vector3 euler){
+		duncanCinematicsInstance = PlaceCinematics(duncanCinematics, position, euler, out duncanActions);
+	}
+	
+	public virtual void SetAvionProfesorCinematics(Vector3 position, Vector3 euler){
+		avionProfesorCinematicsInstance = PlaceCinematics(avionProfesorCinematics, position, euler, out avionProfesorActions);
+	}
+	
+	public virtual void SetUfoCinematics(Vector3 position, Vector3 euler){
+		ufoCinematicsInstance = PlaceCinematics(ufoCinematics, position, euler, out ufoActions);
+	}
+	
+	public virtual void SetBossCinematics(Vector3 position, Vector3 euler){
+		bossCinematicsInstance = PlaceCinematics(bossCinematics, position, euler, out bossActions);
+	}
+	
+	public virtual void SetKingMoonstarCinematics(Vector3 position, Vector3 euler){
+		kingMoonstarCinematicsInstance = PlaceCinematics(kingMoonstarCinematics, position, euler, out kingMoonstarActions);
+	}
+	
+	public virtual void SetPrincessCinematics(Vector3 position, Vector3 euler){
+		princessCinematicsInstance = PlaceCinematics(princessCinematics, position, euler, out princessActions);
+	}
+	
+	GameObject PlaceCinematics(GameObject prefab, Vector3 position, Vector3 euler, out CinematicActions actions){
+		GameObject instance = (GameObject)Instantiate(prefab, position, Quaternion.Euler(euler));
+		actions = (CinematicActions)instance.GetComponent(typeof(CinematicActions));
+		return instance;
+	}
+	
+	/// <summary>
+	/// The cinematic camera, made once and moved after.
+	/// </summary>
+	public virtual void SetCinematicCamera(Vector3 position, Vector3 euler, float fieldOfView){
+		if(cinematicCamera == null)
+		{
+			cinematicCamera = new GameObject("cinematicCamera");
+			cinematicCamera.AddComponent(typeof(Camera));
+			cinematicCamera.AddComponent(typeof(CinematicActions));
+		}
+		cinematicCamera.transform.position = position;
+		cinematicCamera.transform.rotation = Quaternion.Euler(euler);
+		((Camera)cinematicCamera.GetComponent(typeof(Camera))).fieldOfView = fieldOfView;
 	}
 }

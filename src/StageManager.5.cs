@@ -129,5 +129,15 @@ public partial class StageManager : MonoBehaviour
             // alive.
             GameManager.Instance.StartCoroutine(GameManager.Instance.LoadMenuState(3));
         }
+        else if (GameManager.Instance.storyMode)
+        {
+            // The stage's load: its intro, or straight into play on a continue. Then, all through
+            // the story phase, a UFO that stops on its way to a point is replaced. Its agent must
+            // still have a path, as the moving flag is cleared a frame after the arrival; the
+            // check runs on the UFO, so it ends with it.
+            StartCoroutine(GameManager.Instance.continued ? StartBossMode() : StartCinematic(0));
+            while (true)
+                yield return gameModeStory && ufoInstance != null && Ufo.Instance.moving && Ufo.Instance.agent.hasPath ? Ufo.Instance.StartCoroutine(CheckUfo()) : null;
+        }
     }
 }

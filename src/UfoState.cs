@@ -1,0 +1,1 @@
+public enum UfoState { Patrolling, MovingToSpawn, MovingAlternativeToSpawn, Spawning }
