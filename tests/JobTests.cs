@@ -162,4 +162,87 @@ public class JobTests : Play
 		Assert.Equal(4, manager.unlockStages);
 		Assert.Equal(4, PlayerPrefs.GetInt("unlockStages"));
 	}
+
+	[Fact]
+	public void DeathInStoryPlayBringsThePlayerBackAtTheStartWithTheHitsKept()
+	{
+		StoryPlay(2);
+		FireMissile();
+		Assert.True(Until(() => Ufo.Instance.hits == 1, 10));
+		GameObject[] enemies = GameObject.FindGameObjectsWithTag("Enemy");
+		TCR_Animator.Instance.State = CharacterState.Dead;
+		Host.Frame();
+		Assert.All(enemies, e => Assert.True(e.GetComponent<EnemyIA>().stopped));
+		Assert.True(Until(() => Screen.shutter == 0));
+		Assert.True(Until(() => Screen.shutter == 100 && TCR_Animator.Instance.State == CharacterState.Idle));
+		Assert.Equal(Stage.storyStartPositions.player, TCR_Animator.Instance.transform.position);
+		Assert.Equal(1, Ufo.Instance.hits);
+		Assert.NotNull(Ufo.Instance.smokePoints[0].Find("smokeBoss(Clone)"));
+		Assert.Null(Ufo.Instance.smokePoints[1].Find("smokeBoss(Clone)"));
+		Assert.Equal(500, Stage.rocketBarMaxPoints);
+		Assert.True(Stage.gameModeStory);
+	}
+
+	[Fact]
+	public void DeathInTheBossFightPlacesTheBossAgain()
+	{
+		BossFight(2);
+		GameObject boss = GameObject.Find("boss(Clone)");
+		TCR_Animator.Instance.State = CharacterState.Dead;
+		Assert.True(Until(() => boss == null));
+		Assert.True(Until(() => Screen.shutter == 100 && GameObject.Find("boss(Clone)") != null));
+		Assert.Equal(Stage.bossStartPositions.player, TCR_Animator.Instance.transform.position);
+		Assert.True(Stage.gameModeBoss);
+		Assert.False(Stage.gameModeStory);
+	}
+
+	[Fact]
+	public void DeathInSurvivalSavesThePointsAndOpensTheMenuAtState3()
+	{
+		StoryPlay(2);
+		manager.storyMode = false;
+		manager.survivalMode = true;
+		Stage.rocketBarPoints = 120;
+		TCR_Animator.Instance.State = CharacterState.Dead;
+		Assert.True(Until(() => Host.level == "menu"));
+		Assert.Equal(120, manager.survivalCurrentPoints[1]);
+		Assert.Equal(3, manager.menuState);
+	}
+
+	[Fact]
+	public void ContinueStartsInPlayWithTheWeaponAndTheAdviceHandsBackTheControls()
+	{
+		manager.continued = true;
+		manager.currentWeapon = 2;
+		Application.LoadLevel("stage1");
+		Assert.True(Until(() => Screen.showingDialogue));
+		Assert.Equal(Stage.advise1[0], Screen.dialogue);
+		Assert.Null(GameObject.Find("katyCinematics(Clone)"));
+		Assert.True(Stage.gameModeStory);
+		Assert.NotNull(UfoObject);
+		Assert.Equal(2, Weapon.Instance.activeWeapon);
+		Assert.False(Screen.showingControls);
+		Tap();
+		Assert.True(Until(() => Screen.showingControls, 1));
+		Assert.False(Screen.showingDialogue);
+		Assert.False(manager.showingAdvice);
+		Assert.Equal(0, Screen.gamingLayout);
+	}
+
+	[Fact]
+	public void WindmillRotorTurnsAndItsSpeedChanges()
+	{
+		Application.LoadLevel("stage1");
+		Transform rotor = GameObject.Find("windmill").transform.Find("millRotor");
+		var speeds = new System.Collections.Generic.List<float>();
+		for (int second = 0; second < 20; second++)
+		{
+			Host.Seconds(1);
+			float before = rotor.eulerAngles.y;
+			Host.Frame();
+			speeds.Add((rotor.eulerAngles.y - before + 360) % 360 / Time.deltaTime);
+		}
+		Assert.All(speeds, speed => Assert.True(speed > 0));
+		Assert.True(speeds.Max() - speeds.Min() > 50);
+	}
 }
