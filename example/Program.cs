@@ -3,6 +3,7 @@
 //   dotnet run --project example -- [stage] [--die] [--continue]
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using UnityEngine;
 
@@ -47,9 +48,9 @@ public static class Program
 				if (value != shown.GetValueOrDefault(key))
 				{
 					if (value != null)
-						Console.WriteLine($"[{Time.time,7:0.00}s] {key}: {value}");
+						Say(key + ": " + value);
 					else if (key != "dialogue")
-						Console.WriteLine($"[{Time.time,7:0.00}s] {key}: -");
+						Say(key + ": -");
 					if (key == "dialogue")
 						lineShown = Time.time;
 					shown[key] = value;
@@ -86,6 +87,8 @@ public static class Program
 				stageManager.StartCoroutine(stageManager.StartCinematic(2));
 			}
 		}
-		Console.WriteLine($"[{Time.time,7:0.00}s] time limit reached");
+		Say("time limit reached");
 	}
+
+	static void Say(string text) => Console.WriteLine(string.Format(CultureInfo.InvariantCulture, "[{0,7:0.00}s] {1}", Time.time, text));
 }
