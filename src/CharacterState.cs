@@ -1,1 +1,4 @@
+using UnityEngine;
+using System.Collections;
+
 public enum CharacterState { Idle, Falling, Dead }

@@ -1,1 +1,4 @@
+using UnityEngine;
+using System.Collections;
+
 public enum UfoState { Patrolling, MovingToSpawn, MovingAlternativeToSpawn, Spawning }
