@@ -1,6 +1,6 @@
 // The start: loads a stage and plays it as a player would, printing what the screen and the
 // speakers give, one line a change, with the game time.
-//   dotnet run --project example -- [stage] [--die] [--continue]
+//   dotnet run --project example -- [stage] [--die] [--continue] [--survival]
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -20,6 +20,14 @@ public static class Program
 		{
 			manager.continued = true;
 			manager.currentWeapon = 2;
+		}
+		// As the menu starts survival; there no rocket is fired, as a hit would put the score,
+		// the rocket bar's points, back to 0.
+		bool survival = args.Contains("--survival");
+		if (survival)
+		{
+			manager.storyMode = false;
+			manager.survivalMode = true;
 		}
 		Application.LoadLevel("stage" + stage);
 		var shown = new Dictionary<string, string>();
@@ -72,7 +80,7 @@ public static class Program
 				die = false;
 				TCR_Animator.Instance.State = CharacterState.Dead;
 			}
-			else if (storyPlay && Time.time - Math.Max(playStarted, lastMissile) >= 10)
+			else if (storyPlay && !survival && Time.time - Math.Max(playStarted, lastMissile) >= 10)
 			{
 				lastMissile = Time.time;
 				Vector3 from = TCR_Animator.Instance.transform.position + Vector3.up;

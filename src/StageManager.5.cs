@@ -10,7 +10,17 @@ public partial class StageManager : MonoBehaviour
     IEnumerator Start()
     {
         GameManager.Instance.timeCompressed = false;
-        if (GameManager.Instance.storyMode && gameModeStory)
+        if (!gameModeStory && !gameModeBoss)
+        {
+            // The stage's load: the intro in story mode, or straight into play on a continue and
+            // in survival. Then, all through the story phase, a UFO that stops on its way to a
+            // point is replaced. Its agent must still have a path, as the moving flag is cleared a
+            // frame after the arrival; the check runs on the UFO, so it ends with it.
+            StartCoroutine(GameManager.Instance.storyMode && !GameManager.Instance.continued ? StartCinematic(0) : StartBossMode());
+            while (true)
+                yield return gameModeStory && ufoInstance != null && Ufo.Instance.moving && Ufo.Instance.agent.hasPath ? Ufo.Instance.StartCoroutine(CheckUfo()) : null;
+        }
+        else if (GameManager.Instance.storyMode && gameModeStory)
         {
             ufoHits = Ufo.Instance.hits;
             var allEnemies = GameObject.FindGameObjectsWithTag("Enemy");
@@ -128,16 +138,6 @@ public partial class StageManager : MonoBehaviour
             // Started on GameManager so loading the menu does not depend on this component staying
             // alive.
             GameManager.Instance.StartCoroutine(GameManager.Instance.LoadMenuState(3));
-        }
-        else if (GameManager.Instance.storyMode)
-        {
-            // The stage's load: its intro, or straight into play on a continue. Then, all through
-            // the story phase, a UFO that stops on its way to a point is replaced. Its agent must
-            // still have a path, as the moving flag is cleared a frame after the arrival; the
-            // check runs on the UFO, so it ends with it.
-            StartCoroutine(GameManager.Instance.continued ? StartBossMode() : StartCinematic(0));
-            while (true)
-                yield return gameModeStory && ufoInstance != null && Ufo.Instance.moving && Ufo.Instance.agent.hasPath ? Ufo.Instance.StartCoroutine(CheckUfo()) : null;
         }
     }
 }

@@ -197,11 +197,14 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void DeathInSurvivalSavesThePointsAndOpensTheMenuAtState3()
+	public void SurvivalStartsInPlayWithItsOddsAndDeathSavesThePointsAndOpensTheMenuAtState3()
 	{
-		StoryPlay(2);
 		manager.storyMode = false;
 		manager.survivalMode = true;
+		Application.LoadLevel("stage2");
+		Assert.True(Until(() => Stage.gameModeStory && UfoObject != null && Screen.shutter == 100, 60));
+		Assert.Equal(Stage.survivalModeMaxEnemies, Ufo.Instance.maxEnemies);
+		Assert.Equal(new[] { 16.66f, 16.66f + 22.22f }, Ufo.Instance.enemiesFrequencies.Take(2));
 		Stage.rocketBarPoints = 120;
 		TCR_Animator.Instance.State = CharacterState.Dead;
 		Assert.True(Until(() => Host.level == "menu"));
