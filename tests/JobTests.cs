@@ -201,8 +201,7 @@ public class JobTests : Play
 	{
 		manager.storyMode = false;
 		manager.survivalMode = true;
-		Application.LoadLevel("stage2");
-		Assert.True(Until(() => Stage.gameModeStory && UfoObject != null && Screen.shutter == 100, 60));
+		LoadToPlay(2);
 		Assert.Equal(Stage.survivalModeMaxEnemies, Ufo.Instance.maxEnemies);
 		Assert.Equal(new[] { 16.66f, 16.66f + 22.22f }, Ufo.Instance.enemiesFrequencies.Take(2));
 		Stage.rocketBarPoints = 120;

@@ -49,13 +49,18 @@ public abstract class Play
 		}
 	}
 
-	// Loads the stage and waits for story play: the UFO in play behind an open shutter.
-	// A continue, so without the intro.
+	// Loads the stage and waits for play: the UFO in play behind an open shutter.
+	protected static void LoadToPlay(int stage)
+	{
+		Application.LoadLevel("stage" + stage);
+		Assert.True(Until(() => Stage.gameModeStory && UfoObject != null && Screen.shutter == 100, 60));
+	}
+
+	// Story play as a continue, so without the intro.
 	protected void StoryPlay(int stage)
 	{
 		manager.continued = true;
-		Application.LoadLevel("stage" + stage);
-		Assert.True(Until(() => Stage.gameModeStory && UfoObject != null && Screen.shutter == 100, 60));
+		LoadToPlay(stage);
 	}
 
 	// What the rocket launcher does: a missile from the player, aimed at the UFO.
