@@ -994,7 +994,7 @@ public partial class StageManager : MonoBehaviour
 				dialogueBossEnd[11].character = Dialogue.Character.King;
 				dialogueBossEnd[12].text = "Gerald Honda a bûnös?! Sosem bocsátok meg neki! A tudományt nem szabadna ilyen célokra használni.";
 				dialogueBossEnd[12].character = Dialogue.Character.Professor;
-				dialogueBossEnd[13].text = "Papa ¿lo conoces?";
+				dialogueBossEnd[13].text = "Apa, ismered õt?";
 				dialogueBossEnd[13].character = Dialogue.Character.Katy;
 				dialogueBossEnd[14].text = "Csapattársak és ellenfelek voltunk az egyetemen, az a robotos õrült irigy rám.";
 				dialogueBossEnd[14].character = Dialogue.Character.Professor;

@@ -158,7 +158,7 @@ public partial class StageManager : MonoBehaviour {
 
 			if(GameManager.Instance.storyMode
 				&& gameModeBoss)
-				GUIManager.Instance.EnableGamingLayout(0);
+				GUIManager.Instance.EnableGamingLayout(1);
 
 			yield break;
 		}

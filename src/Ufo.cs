@@ -168,9 +168,9 @@ public class Ufo : MonoBehaviour {
 		if (State == UfoState.Spawning) yield break;
         State = UfoState.Spawning;
 		
-		// When the ground under the saucer has any of these tags, the enemy is dropped here. For
-		// any other result, or no hit within 10 units, the saucer moves to another waypoint and
-		// calls itself again.
+		// When the ground under the saucer has any of these tags and a Scenario floor lies within
+		// 10 units below, the enemy is dropped here. For any other result, or no hit within 10
+		// units, the saucer moves to another waypoint and calls itself again.
 		if (Physics.Raycast (transform.position, -transform.up, out hit, 10f)) {
             if (hit.collider.tag == "Enemy" ||
             	hit.collider.tag == "Scenario" ||
@@ -227,10 +227,9 @@ public class Ufo : MonoBehaviour {
                 		uniformScale.z = uniformScale.x;
                 		spawnInstance.transform.localScale = uniformScale;
                 		
-                		// Ends when the height is within 0.01 of the state 0 target, or after four
-                		// times the spawn time as a fallback; the larger spawn only ever ends
-                		// through the timeout.
-                		if (Approximately(spawnInstance.transform.position.y, hit.point.y + spawnShiftY) || Time.time - spawnStartTime > spawnTimeCalculated*4) {
+                		// Ends when the height is within 0.01 of the state's target, or after four
+                		// times the spawn time as a fallback.
+                		if (Approximately(spawnInstance.transform.position.y, hit.point.y + (state == 0 ? spawnShiftY : spawnShiftY*2.5f)) || Time.time - spawnStartTime > spawnTimeCalculated*4) {
                 			Destroy (areaBlockerInstance);
                 			initialBlocked = false;
                 			blocked = false;
@@ -262,8 +261,8 @@ public class Ufo : MonoBehaviour {
                 		}
                 		yield return null;
                 	}
+                	yield break;
                 }
-                yield break;
             }
 		}
 		State = UfoState.MovingAlternativeToSpawn;

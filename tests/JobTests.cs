@@ -53,6 +53,11 @@ public class JobTests : Play
 	{
 		StoryPlay(2);
 		Ufo ufo = Ufo.Instance;
+		// Ground tagged Scenario but off the Scenario layer: no drop there, the UFO moves on.
+		GameObject ground = GameObject.Find("ground");
+		ground.layer = 0;
+		Assert.True(Until(() => ufo.State == UfoState.MovingAlternativeToSpawn));
+		ground.layer = LayerMask.NameToLayer("Scenario");
 		Assert.True(Until(() => ufo.enemies == ufo.maxEnemies, 60));
 		Host.Seconds(10);
 		GameObject[] enemies = GameObject.FindGameObjectsWithTag("Enemy");
@@ -133,6 +138,10 @@ public class JobTests : Play
 		Assert.Equal(1, Screen.gamingLayout);
 		Assert.Equal(3, Weapon.Instance.activeWeapon);
 		Assert.Equal(-1, Weapon.Instance.activeSecondaryWeapon);
+		Stage.StartAdvice(Stage.advise1);
+		Tap();
+		Assert.True(Until(() => !manager.showingAdvice, 1));
+		Assert.Equal(1, Screen.gamingLayout);
 	}
 
 	[Fact]

@@ -58,7 +58,7 @@ public class RuleTests : Play
 	}
 
 	[Fact]
-	public void LargeSpawnEndsByItsTimeoutAtTwoAndAHalfTimesSize()
+	public void LargeSpawnEndsAtItsOwnHeightAtTwoAndAHalfTimesSize()
 	{
 		StoryPlay(2);
 		Ufo ufo = Ufo.Instance;
@@ -66,7 +66,7 @@ public class RuleTests : Play
 		ufo.StartCoroutine(ufo.Spawn(ufo.enemiesPrefab[1], 1));
 		float started = Time.time, timeout = ufo.spawnTimeCalculated * 4;
 		Assert.True(Until(() => ufo.State != UfoState.Spawning));
-		Assert.True(Time.time - started >= timeout);
+		Assert.True(Time.time - started < timeout);
 		EnemyIA large = GameObject.FindGameObjectsWithTag("Enemy").Select(e => e.GetComponent<EnemyIA>()).Single(e => e.large);
 		Assert.Equal(new Vector3(2.5f, 2.5f, 2.5f), large.transform.localScale);
 		Assert.Equal(large.spawnShiftY * 2.5f, large.transform.position.y, 3);
