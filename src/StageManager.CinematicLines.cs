@@ -13,7 +13,7 @@ public partial class StageManager : MonoBehaviour {
 	/// same number. Because lastDialogueLine carries over between cinematics and stages, a first
 	/// line that equals the last line recorded by the previous call is skipped.
 	/// </summary>
-	IEnumerator DialogueLevel1(int dialogueLine) {
+	IEnumerator DialogueLineActions(int dialogueLine) {
 		if (stage == 1) {
 			if (currentCinematic == 0) {
 				if (dialogueLine == 1 && lastDialogueLine != dialogueLine) {

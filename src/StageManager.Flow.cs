@@ -6,7 +6,7 @@ public partial class StageManager : MonoBehaviour {
 	/// <summary>
 	/// Boss mode
 	/// </summary>
-	IEnumerator SetStoryMode(){
+	IEnumerator StartBossMode(){
 		// Enters the boss fight: the story flag is cleared and the boss flag set before anything
 		// is spawned.
 		gameModeStory = false;
@@ -107,7 +107,7 @@ public partial class StageManager : MonoBehaviour {
 		
 		yield return StartCoroutine(OpenShutter());
 	}
-	IEnumerator StartBossMode(){
+	IEnumerator SetStoryMode(){
 		GameManager.Instance.timeCompressed = false;
 		BufferCameraInstance = (GameObject)Instantiate(BufferCamera);
 		Destroy(cinematicCamera);
@@ -176,7 +176,7 @@ public partial class StageManager : MonoBehaviour {
 			yield return StartCoroutine(CloseShutter());
 			GUIManager.Instance.ShutterPercentage(0);
 			ClearToGame();
-			StartCoroutine(SetStoryMode());
+			StartCoroutine(StartBossMode());
 		}
 		if(currentCinematic == 2)
 		{
@@ -399,7 +399,7 @@ public partial class StageManager : MonoBehaviour {
 		{
 			GUIManager.Instance.dialogue = lines[i];
 			if(cinematic)
-				StartCoroutine(DialogueLevel1(i));
+				StartCoroutine(DialogueLineActions(i));
 			do
 				yield return null;
 			while(!(Input.GetMouseButtonDown(0) && GUIManager.Instance.showingDialogue));

@@ -16,7 +16,7 @@ public partial class StageManager : MonoBehaviour
             // in survival. Then, all through the story phase, a UFO that stops on its way to a
             // point is replaced. Its agent must still have a path, as the moving flag is cleared a
             // frame after the arrival; the check runs on the UFO, so it ends with it.
-            StartCoroutine(GameManager.Instance.storyMode && !GameManager.Instance.continued ? StartCinematic(0) : StartBossMode());
+            StartCoroutine(GameManager.Instance.storyMode && !GameManager.Instance.continued ? StartCinematic(0) : SetStoryMode());
             while (true)
                 yield return gameModeStory && ufoInstance != null && Ufo.Instance.moving && Ufo.Instance.agent.hasPath ? Ufo.Instance.StartCoroutine(CheckUfo()) : null;
         }

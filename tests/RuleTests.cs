@@ -120,7 +120,7 @@ public class RuleTests : Play
 		Animation katy = GameObject.Find("katyCinematics(Clone)").animation;
 		Assert.Equal("IdleLight", katy.playing);
 		katy.Play("Wave");
-		MethodInfo line = typeof(StageManager).GetMethod("DialogueLevel1", BindingFlags.Instance | BindingFlags.NonPublic);
+		MethodInfo line = typeof(StageManager).GetMethod("DialogueLineActions", BindingFlags.Instance | BindingFlags.NonPublic);
 		Stage.StartCoroutine((IEnumerator)line.Invoke(Stage, new object[] { 2 }));
 		Assert.Equal("Wave", katy.playing);
 		Stage.StartCoroutine((IEnumerator)line.Invoke(Stage, new object[] { 3 }));
