@@ -39,9 +39,7 @@ public partial class StageManager : MonoBehaviour {
 			Quaternion quaternionLimon = limoncillo.transform.rotation;
 			Vector3 eulerLimon = quaternionLimon.eulerAngles;
 			
-			int yLimon = 180;
-			
-			eulerLimon.y = yLimon;
+			eulerLimon.y = 180;
 			quaternionLimon.eulerAngles = eulerLimon;
 			limoncillo.transform.rotation = quaternionLimon;
 			//Adelantadin
@@ -49,18 +47,15 @@ public partial class StageManager : MonoBehaviour {
 			Quaternion quaternionAdelanta =adelantadin.transform.rotation;
 			Vector3 eulerAdelanta =  quaternionAdelanta.eulerAngles;
 			
-			int yAdelanta = 180;
-			eulerAdelanta.y = yAdelanta;
+			eulerAdelanta.y = 180;
 			
 			
 			quaternionAdelanta.eulerAngles = eulerAdelanta;
 			adelantadin.transform.rotation =quaternionAdelanta;
 			
-			// Negating the x scale mirrors the instance, so a scale of 1 becomes -1.
-			float facto = adelantadin.transform.localScale.x*-1;
-			
 			Vector3 scaleAdelanta = adelantadin.transform.localScale;
-			scaleAdelanta.x = facto;
+			// Negating the x scale mirrors the instance, so a scale of 1 becomes -1.
+			scaleAdelanta.x *= -1;
 			
 			adelantadin.transform.localScale = scaleAdelanta;
 		}
@@ -287,7 +282,7 @@ public partial class StageManager : MonoBehaviour {
 			yield return null;
 		}
 		
-		if(ufoChecks[ufoChecks.Length-1] == true)
+		if(ufoChecks[ufoChecks.Length-1])
 		{
 			// The flags are cleared on both paths so the next check starts fresh.
 			for(int i = 0;i< ufoChecks.Length;i++)
@@ -320,13 +315,6 @@ public partial class StageManager : MonoBehaviour {
 	/// </summary>
 	IEnumerator ClearToCinematic(){
 		
-		GameObject[] enemiesInLevel;
-		enemiesInLevel = null;
-		
-		
-		enemiesInLevel = GameObject.FindGameObjectsWithTag("Enemy");
-
-			
 		// The UFO view is turned off and one frame passes before the camera's targets are
 		// destroyed.
 		if(TCR_Camera.Instance.ufoView)
