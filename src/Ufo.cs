@@ -394,7 +394,7 @@ public class Ufo : MonoBehaviour {
 		// Spawn time scales with how full the arena already is. Example: spawnTime 1, 1 of 3
 		// enemies gives about 0.33 seconds; with no enemies the product is 0, so the floor below
 		// keeps SmoothDamp from getting a zero smoothing time.
-		spawnTimeCalculated = spawnTime * (float.Parse(enemies.ToString())/float.Parse(maxEnemies.ToString()));
+		spawnTimeCalculated = spawnTime * ((float)enemies/maxEnemies);
 		if (spawnTimeCalculated < 0.1f) spawnTimeCalculated = 0.1f;
 	}
 	
@@ -409,9 +409,7 @@ public class Ufo : MonoBehaviour {
 		// The starting threshold is maxEnemies, so a waypoint only wins if its density falls below
 		// that; if none does, waypoint 0 is returned.
 		float minimumDensity = maxEnemies;
-		int start = Random.Range(0, numberOfWaypoints);
-		int sequence = 0;
-		sequence += start;
+		int sequence = Random.Range(0, numberOfWaypoints);
 		for (int i = 0; i < waypoints.Length; i++) {
 			if (sequence >= waypoints.Length) sequence -= waypoints.Length;
 			Collider[] colliders = Physics.OverlapSphere(waypoints[sequence].transform.position, waypointsRadiusToCheck[sequence], CalculateLayerMask("Enemy"));
@@ -430,14 +428,11 @@ public class Ufo : MonoBehaviour {
 	/// Builds a mask for a single layer by name.
 	/// </summary>
 	public virtual int CalculateLayerMask (string name) {
-		var layer = LayerMask.NameToLayer(name);
-		var mask = 1 << layer;
-		return mask;
+		return 1 << LayerMask.NameToLayer(name);
 	}
 	
 	public virtual bool Approximately (float x, float y) {
-		float resultado;
-		return ((resultado = x <= y ? y - x : x - y) < .01f) ? true : false;
+		return (x <= y ? y - x : x - y) < .01f;
 	}
 	#endregion
 }
