@@ -5,7 +5,7 @@ using System.Collections;
 public class Missile : MonoBehaviour
 {
     Transform target;
-    float rayLenght, shiftBack = 0.125f;
+    float rayLength, shiftBack = 0.125f;
     public float rayLenghtFactor = 0.04f;
 
     public bool flight;
@@ -37,14 +37,14 @@ public class Missile : MonoBehaviour
         // Homing aims at the ufo's eyesPosition child; if no "ufo" object exists this throws.
         target = GameObject.Find("ufo").transform.Find("eyesPosition").transform;
 
-        rayLenght = speed * 0.04f * transform.localScale.z;
+        rayLength = speed * rayLenghtFactor * transform.localScale.z;
         shiftBack *= transform.localScale.z;
         // Detached from the launcher so the missile moves in world space on its own.
         transform.parent = null;
 
         StartCoroutine(Flight());
     }
-    public virtual System.Collections.IEnumerator Flight()
+    public virtual IEnumerator Flight()
     {
         // A missile already in flight does not start a second loop.
         if (flight)
@@ -59,9 +59,6 @@ public class Missile : MonoBehaviour
             trail.endWidth = trailEnd;
             trail.enabled = true;
 
-            // find the launching time
-            var launchTime = Time.time;
-
             // The missile is now "flying"
             flight = true;
 
@@ -72,14 +69,14 @@ public class Missile : MonoBehaviour
                 if (rotationSpeed != 0)
                     rotationSpeed += rotationAccelereation * Time.deltaTime;
 
-                rayLenght = speed * rayLenghtFactor * transform.localScale.z;
+                rayLength = speed * rayLenghtFactor * transform.localScale.z;
                 
                 // A zero or negative speed still gets a short ray so the hit test keeps running.
-                if (rayLenght <= 0)
-                    rayLenght = 0.05f;
+                if (rayLength <= 0)
+                    rayLength = 0.05f;
 
                 // if your next position is going to meet something
-                if (Physics.Raycast(transform.position - transform.forward * rayLenght, transform.forward, out hit, rayLenght))
+                if (Physics.Raycast(transform.position - transform.forward * rayLength, transform.forward, out hit, rayLength))
                 {
                     // The ray spans from one ray length back up to the current position, the
                     // stretch just flown; only Ufo-layer hits end the flight.
@@ -142,10 +139,5 @@ public class Missile : MonoBehaviour
 
         // Destroy this missile object too
         Destroy(gameObject);
-    }
-
-    public virtual void Main()
-    {
-
     }
 }

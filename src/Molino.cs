@@ -23,9 +23,8 @@ public class Molino : MonoBehaviour
 	}
     public virtual IEnumerator RotationChange(float currentSpeed, float targetSpeed, float variationTime)
     {
-		var rotationSpeed = 0f;
+		var rotationSpeed = currentSpeed;
 		var vspeed = 0f;
-		rotationSpeed = currentSpeed;
 
 		while(!Approximately(rotationSpeed, targetSpeed))
 		{
@@ -49,12 +48,6 @@ public class Molino : MonoBehaviour
 			difference = x-y;
 		
 		// Speeds less than 1 apart count as equal.
-		if(difference < 1)
-			return true;
-		else
-			return false;
-	}
-    public virtual void Main()
-    {
+		return difference < 1;
 	}
 }
