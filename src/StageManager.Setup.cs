@@ -13,18 +13,15 @@ public partial class StageManager : MonoBehaviour
 		// This must be the first step, because the per-bar tables further down are written through
 		// `Instance` rather than `this`.
 		Instance = this;
-		// One loop counter is shared by every allocation loop below, and it is reset to 0 before
-		// each loop.
-		int i = default(int);
-		UnityScript.Lang.Array array = null;
-		UnityScript.Lang.Array array2 = null;
-		UnityScript.Lang.Array array3 = null;
-		UnityScript.Lang.Array array4 = null;
-		UnityScript.Lang.Array array5 = null;
-		UnityScript.Lang.Array array6 = null;
-		UnityScript.Lang.Array array7 = null;
-		UnityScript.Lang.Array array8 = null;
-		UnityScript.Lang.Array array9 = null;
+		UnityScript.Lang.Array enemiesBar0 = null;
+		UnityScript.Lang.Array enemiesBar1 = null;
+		UnityScript.Lang.Array enemiesBar2 = null;
+		UnityScript.Lang.Array itemsBar0 = null;
+		UnityScript.Lang.Array itemsBar1 = null;
+		UnityScript.Lang.Array itemsBar2 = null;
+		UnityScript.Lang.Array weaponsBar0 = null;
+		UnityScript.Lang.Array weaponsBar1 = null;
+		UnityScript.Lang.Array weaponsBar2 = null;
 		// These three assignments are the survival defaults and are identical to the `unlockStages
 		// == 1` tables. Any `unlockStages` value other than 2, 3 or 4 ends up with these.
 		enemiesFrecuenciesSurvival = (UnityScript.Lang.Array)new[] { 16.66f, 22.22f, 33.33f, 0, 0, 0, 0, 27.77f, 0, 0 };
@@ -71,10 +68,9 @@ public partial class StageManager : MonoBehaviour
 			// trailing `Dialogue` objects with no text, and a smaller one throws
 			// `IndexOutOfRangeException`.
 			dialogueIntro = new Dialogue[9];
-			i = 0;
 			// Each slot needs its own `Dialogue` instance before `.text` or `.character` is set,
 			// because a new reference-type array holds only nulls.
-			for (; i < dialogueIntro.Length; i = i + 1)
+			for (int i = 0; i < dialogueIntro.Length; i++)
 			{
 				dialogueIntro[i] = new Dialogue();
 			}
@@ -162,8 +158,7 @@ public partial class StageManager : MonoBehaviour
 				dialogueIntro[8].character = Dialogue.Character.Professor;
 			}
 			dialogueBossStart = new Dialogue[5];
-			i = 0;
-			for (; i < dialogueBossStart.Length; i = i + 1)
+			for (int i = 0; i < dialogueBossStart.Length; i++)
 			{
 				dialogueBossStart[i] = new Dialogue();
 			}
@@ -217,8 +212,7 @@ public partial class StageManager : MonoBehaviour
 				dialogueBossStart[4].character = Dialogue.Character.Professor;
 			}
 			dialogueBossEnd = new Dialogue[7];
-			i = 0;
-			for (; i < dialogueBossEnd.Length; i = i + 1)
+			for (int i = 0; i < dialogueBossEnd.Length; i++)
 			{
 				dialogueBossEnd[i] = new Dialogue();
 			}
@@ -290,8 +284,7 @@ public partial class StageManager : MonoBehaviour
 			// `advise1`, `advisebar1`, `advisebar2` and `advisebar3` hold a single line each, and
 			// their text is the same in all four stages.
 			advise1 = new Dialogue[1];
-			i = 0;
-			for (; i < advise1.Length; i = i + 1)
+			for (int i = 0; i < advise1.Length; i++)
 			{
 				advise1[i] = new Dialogue();
 			}
@@ -315,8 +308,7 @@ public partial class StageManager : MonoBehaviour
 			// `advisebar1` to `advisebar3` each hold one Professor line, and their texts speak of
 			// a first, another and a last rocket in that order.
 			advisebar1 = new Dialogue[1];
-			i = 0;
-			for (; i < advisebar1.Length; i = i + 1)
+			for (int i = 0; i < advisebar1.Length; i++)
 			{
 				advisebar1[i] = new Dialogue();
 			}
@@ -338,8 +330,7 @@ public partial class StageManager : MonoBehaviour
 				advisebar1[0].character = Dialogue.Character.Professor;
 			}
 			advisebar2 = new Dialogue[1];
-			i = 0;
-			for (; i < advisebar2.Length; i = i + 1)
+			for (int i = 0; i < advisebar2.Length; i++)
 			{
 				advisebar2[i] = new Dialogue();
 			}
@@ -361,8 +352,7 @@ public partial class StageManager : MonoBehaviour
 				advisebar2[0].character = Dialogue.Character.Professor;
 			}
 			advisebar3 = new Dialogue[1];
-			i = 0;
-			for (; i < advisebar3.Length; i = i + 1)
+			for (int i = 0; i < advisebar3.Length; i++)
 			{
 				advisebar3[i] = new Dialogue();
 			}
@@ -383,26 +373,26 @@ public partial class StageManager : MonoBehaviour
 				advisebar3[0].text = "Készen áll az utolsó rakéta. Az UFÓ már majdnem lezuhant.";
 				advisebar3[0].character = Dialogue.Character.Professor;
 			}
-			// Per-bar enemy odds come in three tables, one for each rocket bar, with `array` for
-			// bar 0, `array2` for bar 1 and `array3` for bar 2. This first table sums to 100 (80 +
-			// 20).
-			array = (UnityScript.Lang.Array)new[] { 80, 0, 0, 0, 0, 0, 0, 20, 0, 0 };
-			array2 = (UnityScript.Lang.Array)new[] { 42.85f, 21.42f, 14.28f, 0, 0, 0, 0, 21.42f, 0, 0 };
+			// Per-bar enemy odds come in three tables, one for each rocket bar, with `enemiesBar0`
+			// for bar 0, `enemiesBar1` for bar 1 and `enemiesBar2` for bar 2. This first table sums
+			// to 100 (80 + 20).
+			enemiesBar0 = (UnityScript.Lang.Array)new[] { 80, 0, 0, 0, 0, 0, 0, 20, 0, 0 };
+			enemiesBar1 = (UnityScript.Lang.Array)new[] { 42.85f, 21.42f, 14.28f, 0, 0, 0, 0, 21.42f, 0, 0 };
 			// The third-bar table here is identical to the survival default enemy table.
-			array3 = (UnityScript.Lang.Array)new[] { 16.66f, 22.22f, 33.33f, 0, 0, 0, 0, 27.77f, 0, 0 };
+			enemiesBar2 = (UnityScript.Lang.Array)new[] { 16.66f, 22.22f, 33.33f, 0, 0, 0, 0, 27.77f, 0, 0 };
 			// The outer array holds the three bar tables in bar order, so its index is the bar
 			// number starting at 0.
-			Instance.enemiesFrecuenciesPerBar = (UnityScript.Lang.Array)new[] { array, array2, array3 };
-			array4 = (UnityScript.Lang.Array)new[] { 19.23f, 15.38f, 11.54f, 9.62f, 7.69f, 5.77f, 3.85f, 1.92f, 3.85f, 5.77f, 3.85f, 1.92f, 3.85f, 1.92f, 0, 1.92f };
-			array5 = (UnityScript.Lang.Array)new[] { 13.56f, 16.95f, 13.56f, 10.17f, 8.47f, 6.78f, 5.08f, 3.39f, 3.39f, 5.08f, 3.39f, 1.69f, 3.39f, 1.69f, 0, 1.69f };
-			array6 = (UnityScript.Lang.Array)new[] { 11.94f, 13.43f, 13.43f, 8.96f, 7.46f, 5.97f, 4.48f, 2.99f, 4.48f, 5.97f, 4.48f, 2.99f, 4.48f, 2.99f, 0, 2.9f };
-			Instance.itemsFrecuenciesPerBar = (UnityScript.Lang.Array)new[] { array4, array5, array6 };
-			// `array7` and `array8` hold the same weapon odds, so bars 0 and 1 of stage 1 share
-			// weapon chances.
-			array7 = (UnityScript.Lang.Array)new[] { 0f, 9.42f, 13.32f, 4.76f, 0f, 2.86f, 0f, 0f, 0f, 0f, 12.56f, 0f, 0f, 0f, 19.02f, 14.27f, 14.27f, 9.51f };
-			array8 = (UnityScript.Lang.Array)new[] { 0f, 9.42f, 13.32f, 4.76f, 0f, 2.86f, 0f, 0f, 0f, 0f, 12.56f, 0f, 0f, 0f, 19.02f, 14.27f, 14.27f, 9.51f };
-			array9 = (UnityScript.Lang.Array)new[] { 0f, 6.73f, 13.47f, 8.98f, 1.13f, 6.73f, 4.49f, 0f, 0f, 0f, 13.57f, 0f, 0f, 0f, 16.84f, 11.22f, 11.22f, 5.6f };
-			Instance.weaponsFrecuenciesPerBar = (UnityScript.Lang.Array)new[] { array7, array8, array9 };
+			Instance.enemiesFrecuenciesPerBar = (UnityScript.Lang.Array)new[] { enemiesBar0, enemiesBar1, enemiesBar2 };
+			itemsBar0 = (UnityScript.Lang.Array)new[] { 19.23f, 15.38f, 11.54f, 9.62f, 7.69f, 5.77f, 3.85f, 1.92f, 3.85f, 5.77f, 3.85f, 1.92f, 3.85f, 1.92f, 0, 1.92f };
+			itemsBar1 = (UnityScript.Lang.Array)new[] { 13.56f, 16.95f, 13.56f, 10.17f, 8.47f, 6.78f, 5.08f, 3.39f, 3.39f, 5.08f, 3.39f, 1.69f, 3.39f, 1.69f, 0, 1.69f };
+			itemsBar2 = (UnityScript.Lang.Array)new[] { 11.94f, 13.43f, 13.43f, 8.96f, 7.46f, 5.97f, 4.48f, 2.99f, 4.48f, 5.97f, 4.48f, 2.99f, 4.48f, 2.99f, 0, 2.9f };
+			Instance.itemsFrecuenciesPerBar = (UnityScript.Lang.Array)new[] { itemsBar0, itemsBar1, itemsBar2 };
+			// `weaponsBar0` and `weaponsBar1` hold the same weapon odds, so bars 0 and 1 of stage 1
+			// share weapon chances.
+			weaponsBar0 = (UnityScript.Lang.Array)new[] { 0f, 9.42f, 13.32f, 4.76f, 0f, 2.86f, 0f, 0f, 0f, 0f, 12.56f, 0f, 0f, 0f, 19.02f, 14.27f, 14.27f, 9.51f };
+			weaponsBar1 = (UnityScript.Lang.Array)new[] { 0f, 9.42f, 13.32f, 4.76f, 0f, 2.86f, 0f, 0f, 0f, 0f, 12.56f, 0f, 0f, 0f, 19.02f, 14.27f, 14.27f, 9.51f };
+			weaponsBar2 = (UnityScript.Lang.Array)new[] { 0f, 6.73f, 13.47f, 8.98f, 1.13f, 6.73f, 4.49f, 0f, 0f, 0f, 13.57f, 0f, 0f, 0f, 16.84f, 11.22f, 11.22f, 5.6f };
+			Instance.weaponsFrecuenciesPerBar = (UnityScript.Lang.Array)new[] { weaponsBar0, weaponsBar1, weaponsBar2 };
 			// `specialSpawnInBarNumber` and `rocketBarMaxPointsNumber` are written into, not
 			// allocated, so each must already exist with at least three slots, one per bar.
 			specialSpawnInBarNumber[0] = 4;
@@ -418,8 +408,7 @@ public partial class StageManager : MonoBehaviour
 		if (stage == 2)
 		{
 			dialogueIntro = new Dialogue[7];
-			i = 0;
-			for (; i < dialogueIntro.Length; i = i + 1)
+			for (int i = 0; i < dialogueIntro.Length; i++)
 			{
 				dialogueIntro[i] = new Dialogue();
 			}
@@ -489,8 +478,7 @@ public partial class StageManager : MonoBehaviour
 				dialogueIntro[6].character = Dialogue.Character.Professor;
 			}
 			dialogueBossStart = new Dialogue[4];
-			i = 0;
-			for (; i < dialogueBossStart.Length; i = i + 1)
+			for (int i = 0; i < dialogueBossStart.Length; i++)
 			{
 				dialogueBossStart[i] = new Dialogue();
 			}
@@ -536,8 +524,7 @@ public partial class StageManager : MonoBehaviour
 				dialogueBossStart[3].character = Dialogue.Character.Duncan;
 			}
 			dialogueBossEnd = new Dialogue[8];
-			i = 0;
-			for (; i < dialogueBossEnd.Length; i = i + 1)
+			for (int i = 0; i < dialogueBossEnd.Length; i++)
 			{
 				dialogueBossEnd[i] = new Dialogue();
 			}
@@ -615,8 +602,7 @@ public partial class StageManager : MonoBehaviour
 				dialogueBossEnd[7].character = Dialogue.Character.Duncan;
 			}
 			advise1 = new Dialogue[1];
-			i = 0;
-			for (; i < advise1.Length; i = i + 1)
+			for (int i = 0; i < advise1.Length; i++)
 			{
 				advise1[i] = new Dialogue();
 			}
@@ -638,8 +624,7 @@ public partial class StageManager : MonoBehaviour
 				advise1[0].character = Dialogue.Character.Professor;
 			}
 			advisebar1 = new Dialogue[1];
-			i = 0;
-			for (; i < advisebar1.Length; i = i + 1)
+			for (int i = 0; i < advisebar1.Length; i++)
 			{
 				advisebar1[i] = new Dialogue();
 			}
@@ -661,8 +646,7 @@ public partial class StageManager : MonoBehaviour
 				advisebar1[0].character = Dialogue.Character.Professor;
 			}
 			advisebar2 = new Dialogue[1];
-			i = 0;
-			for (; i < advisebar2.Length; i = i + 1)
+			for (int i = 0; i < advisebar2.Length; i++)
 			{
 				advisebar2[i] = new Dialogue();
 			}
@@ -684,8 +668,7 @@ public partial class StageManager : MonoBehaviour
 				advisebar2[0].character = Dialogue.Character.Professor;
 			}
 			advisebar3 = new Dialogue[1];
-			i = 0;
-			for (; i < advisebar3.Length; i = i + 1)
+			for (int i = 0; i < advisebar3.Length; i++)
 			{
 				advisebar3[i] = new Dialogue();
 			}
@@ -708,20 +691,20 @@ public partial class StageManager : MonoBehaviour
 			}
 			// Across the three bars of stage 2, the weight shifts from the low enemy indices
 			// toward indices 3, 4 and 8.
-			array = (UnityScript.Lang.Array)new[] { 6.25f, 15.63f, 25f, 15.63f, 6.25f, 0f, 0f, 23.44f, 7.81f, 0f };
-			array2 = (UnityScript.Lang.Array)new[] { 2.44f, 9.76f, 21.95f, 21.95f, 9.76f, 0f, 0f, 21.95f, 12.2f, 0f };
-			array3 = (UnityScript.Lang.Array)new[] { 2.94f, 5.88f, 17.65f, 23.53f, 14.71f, 0f, 0f, 17.65f, 17.65f, 0f };
-			Instance.enemiesFrecuenciesPerBar = (UnityScript.Lang.Array)new[] { array, array2, array3 };
-			array4 = (UnityScript.Lang.Array)new[] { 13.56f, 16.95f, 13.56f, 10.17f, 8.47f, 6.78f, 5.08f, 3.39f, 3.39f, 5.08f, 3.39f, 1.69f, 3.39f, 1.69f, 0, 1.69f };
-			array5 = (UnityScript.Lang.Array)new[] { 11.94f, 13.43f, 13.43f, 8.96f, 7.46f, 5.97f, 4.48f, 2.99f, 4.48f, 5.97f, 4.48f, 2.99f, 4.48f, 2.99f, 0, 2.99f };
-			array6 = (UnityScript.Lang.Array)new[] { 10.77f, 12.31f, 13.85f, 9.23f, 7.69f, 6.15f, 4.62f, 3.08f, 4.62f, 6.15f, 4.62f, 3.08f, 4.62f, 3.08f, 0, 3.08f };
-			Instance.itemsFrecuenciesPerBar = (UnityScript.Lang.Array)new[] { array4, array5, array6 };
+			enemiesBar0 = (UnityScript.Lang.Array)new[] { 6.25f, 15.63f, 25f, 15.63f, 6.25f, 0f, 0f, 23.44f, 7.81f, 0f };
+			enemiesBar1 = (UnityScript.Lang.Array)new[] { 2.44f, 9.76f, 21.95f, 21.95f, 9.76f, 0f, 0f, 21.95f, 12.2f, 0f };
+			enemiesBar2 = (UnityScript.Lang.Array)new[] { 2.94f, 5.88f, 17.65f, 23.53f, 14.71f, 0f, 0f, 17.65f, 17.65f, 0f };
+			Instance.enemiesFrecuenciesPerBar = (UnityScript.Lang.Array)new[] { enemiesBar0, enemiesBar1, enemiesBar2 };
+			itemsBar0 = (UnityScript.Lang.Array)new[] { 13.56f, 16.95f, 13.56f, 10.17f, 8.47f, 6.78f, 5.08f, 3.39f, 3.39f, 5.08f, 3.39f, 1.69f, 3.39f, 1.69f, 0, 1.69f };
+			itemsBar1 = (UnityScript.Lang.Array)new[] { 11.94f, 13.43f, 13.43f, 8.96f, 7.46f, 5.97f, 4.48f, 2.99f, 4.48f, 5.97f, 4.48f, 2.99f, 4.48f, 2.99f, 0, 2.99f };
+			itemsBar2 = (UnityScript.Lang.Array)new[] { 10.77f, 12.31f, 13.85f, 9.23f, 7.69f, 6.15f, 4.62f, 3.08f, 4.62f, 6.15f, 4.62f, 3.08f, 4.62f, 3.08f, 0, 3.08f };
+			Instance.itemsFrecuenciesPerBar = (UnityScript.Lang.Array)new[] { itemsBar0, itemsBar1, itemsBar2 };
 			// Stage 2 is the only stage where all three weapon bars differ. Weight moves from
 			// index 1 and 2 toward 3 and 11 as the bars advance.
-			array7 = (UnityScript.Lang.Array)new[] { 0f, 6.25f, 10f, 10f, 1.25f, 7.5f, 5f, 0f, 0f, 0f, 10f, 2.5f, 0f, 0f, 18.75f, 11.25f, 11.25f, 6.25f };
-			array8 = (UnityScript.Lang.Array)new[] { 0f, 3.68f, 7.36f, 12.27f, 1.84f, 8.59f, 6.13f, 1.23f, 0f, 0f, 6.13f, 6.13f, 0f, 0f, 18.4f, 11.04f, 11.04f, 6.13f };
-			array9 = (UnityScript.Lang.Array)new[] { 0f, 0f, 5.48f, 16.44f, 2.74f, 10.96f, 8.22f, 2.74f, 0f, 0f, 2.74f, 12.33f, 0f, 0f, 16.44f, 9.59f, 9.59f, 2.74f };
-			Instance.weaponsFrecuenciesPerBar = (UnityScript.Lang.Array)new[] { array7, array8, array9 };
+			weaponsBar0 = (UnityScript.Lang.Array)new[] { 0f, 6.25f, 10f, 10f, 1.25f, 7.5f, 5f, 0f, 0f, 0f, 10f, 2.5f, 0f, 0f, 18.75f, 11.25f, 11.25f, 6.25f };
+			weaponsBar1 = (UnityScript.Lang.Array)new[] { 0f, 3.68f, 7.36f, 12.27f, 1.84f, 8.59f, 6.13f, 1.23f, 0f, 0f, 6.13f, 6.13f, 0f, 0f, 18.4f, 11.04f, 11.04f, 6.13f };
+			weaponsBar2 = (UnityScript.Lang.Array)new[] { 0f, 0f, 5.48f, 16.44f, 2.74f, 10.96f, 8.22f, 2.74f, 0f, 0f, 2.74f, 12.33f, 0f, 0f, 16.44f, 9.59f, 9.59f, 2.74f };
+			Instance.weaponsFrecuenciesPerBar = (UnityScript.Lang.Array)new[] { weaponsBar0, weaponsBar1, weaponsBar2 };
 			// Stages 2, 3 and 4 all use special-spawn values 5, 6 and 8. Stage 1 uses 4, 5 and 7.
 			specialSpawnInBarNumber[0] = 5;
 			specialSpawnInBarNumber[1] = 6;
@@ -733,8 +716,7 @@ public partial class StageManager : MonoBehaviour
 		if (stage == 3)
 		{
 			dialogueIntro = new Dialogue[6];
-			i = 0;
-			for (; i < dialogueIntro.Length; i = i + 1)
+			for (int i = 0; i < dialogueIntro.Length; i++)
 			{
 				dialogueIntro[i] = new Dialogue();
 			}
@@ -796,8 +778,7 @@ public partial class StageManager : MonoBehaviour
 				dialogueIntro[5].character = Dialogue.Character.Professor;
 			}
 			dialogueBossStart = new Dialogue[5];
-			i = 0;
-			for (; i < dialogueBossStart.Length; i = i + 1)
+			for (int i = 0; i < dialogueBossStart.Length; i++)
 			{
 				dialogueBossStart[i] = new Dialogue();
 			}
@@ -853,8 +834,7 @@ public partial class StageManager : MonoBehaviour
 			// This is the longest dialogue, with 17 lines, and the King speaks in it for the first
 			// time.
 			dialogueBossEnd = new Dialogue[17];
-			i = 0;
-			for (; i < dialogueBossEnd.Length; i = i + 1)
+			for (int i = 0; i < dialogueBossEnd.Length; i++)
 			{
 				dialogueBossEnd[i] = new Dialogue();
 			}
@@ -1004,8 +984,7 @@ public partial class StageManager : MonoBehaviour
 				dialogueBossEnd[16].character = Dialogue.Character.Katy;
 			}
 			advise1 = new Dialogue[1];
-			i = 0;
-			for (; i < advise1.Length; i = i + 1)
+			for (int i = 0; i < advise1.Length; i++)
 			{
 				advise1[i] = new Dialogue();
 			}
@@ -1027,8 +1006,7 @@ public partial class StageManager : MonoBehaviour
 				advise1[0].character = Dialogue.Character.Professor;
 			}
 			advisebar1 = new Dialogue[1];
-			i = 0;
-			for (; i < advisebar1.Length; i = i + 1)
+			for (int i = 0; i < advisebar1.Length; i++)
 			{
 				advisebar1[i] = new Dialogue();
 			}
@@ -1050,8 +1028,7 @@ public partial class StageManager : MonoBehaviour
 				advisebar1[0].character = Dialogue.Character.Professor;
 			}
 			advisebar2 = new Dialogue[1];
-			i = 0;
-			for (; i < advisebar2.Length; i = i + 1)
+			for (int i = 0; i < advisebar2.Length; i++)
 			{
 				advisebar2[i] = new Dialogue();
 			}
@@ -1073,8 +1050,7 @@ public partial class StageManager : MonoBehaviour
 				advisebar2[0].character = Dialogue.Character.Professor;
 			}
 			advisebar3 = new Dialogue[1];
-			i = 0;
-			for (; i < advisebar3.Length; i = i + 1)
+			for (int i = 0; i < advisebar3.Length; i++)
 			{
 				advisebar3[i] = new Dialogue();
 			}
@@ -1097,19 +1073,19 @@ public partial class StageManager : MonoBehaviour
 			}
 			// This first-bar enemy table sums to 100. Index 9 stays at 0 until the third bar of
 			// stage 3.
-			array = (UnityScript.Lang.Array)new[] { 4.88f, 4.88f, 9.76f, 9.76f, 24.39f, 14.63f, 0f, 15.85f, 15.85f, 0f };
-			array2 = (UnityScript.Lang.Array)new[] { 4.44f, 4.44f, 4.44f, 8.89f, 15.56f, 15.56f, 13.33f, 16.67f, 16.67f, 0f };
-			array3 = (UnityScript.Lang.Array)new[] { 2.44f, 2.44f, 2.44f, 7.32f, 17.07f, 17.07f, 14.63f, 13.41f, 18.29f, 4.8f };
-			Instance.enemiesFrecuenciesPerBar = (UnityScript.Lang.Array)new[] { array, array2, array3 };
-			array4 = (UnityScript.Lang.Array)new[] { 10.77f, 12.31f, 13.85f, 9.23f, 7.69f, 6.15f, 4.62f, 3.08f, 4.62f, 6.15f, 4.62f, 3.08f, 4.62f, 3.08f, 0, 3.08f };
-			array5 = (UnityScript.Lang.Array)new[] { 8.22f, 9.59f, 10.96f, 10.96f, 9.59f, 8.22f, 6.85f, 4.11f, 5.48f, 5.48f, 4.11f, 2.74f, 4.11f, 2.74f, 0, 2.74f };
-			array6 = (UnityScript.Lang.Array)new[] { 6.76f, 8.11f, 12.16f, 10.81f, 9.46f, 8.11f, 6.76f, 4.05f, 6.76f, 5.41f, 4.05f, 4.05f, 4.05f, 2.7f, 0, 2.7f };
-			Instance.itemsFrecuenciesPerBar = (UnityScript.Lang.Array)new[] { array4, array5, array6 };
+			enemiesBar0 = (UnityScript.Lang.Array)new[] { 4.88f, 4.88f, 9.76f, 9.76f, 24.39f, 14.63f, 0f, 15.85f, 15.85f, 0f };
+			enemiesBar1 = (UnityScript.Lang.Array)new[] { 4.44f, 4.44f, 4.44f, 8.89f, 15.56f, 15.56f, 13.33f, 16.67f, 16.67f, 0f };
+			enemiesBar2 = (UnityScript.Lang.Array)new[] { 2.44f, 2.44f, 2.44f, 7.32f, 17.07f, 17.07f, 14.63f, 13.41f, 18.29f, 4.8f };
+			Instance.enemiesFrecuenciesPerBar = (UnityScript.Lang.Array)new[] { enemiesBar0, enemiesBar1, enemiesBar2 };
+			itemsBar0 = (UnityScript.Lang.Array)new[] { 10.77f, 12.31f, 13.85f, 9.23f, 7.69f, 6.15f, 4.62f, 3.08f, 4.62f, 6.15f, 4.62f, 3.08f, 4.62f, 3.08f, 0, 3.08f };
+			itemsBar1 = (UnityScript.Lang.Array)new[] { 8.22f, 9.59f, 10.96f, 10.96f, 9.59f, 8.22f, 6.85f, 4.11f, 5.48f, 5.48f, 4.11f, 2.74f, 4.11f, 2.74f, 0, 2.74f };
+			itemsBar2 = (UnityScript.Lang.Array)new[] { 6.76f, 8.11f, 12.16f, 10.81f, 9.46f, 8.11f, 6.76f, 4.05f, 6.76f, 5.41f, 4.05f, 4.05f, 4.05f, 2.7f, 0, 2.7f };
+			Instance.itemsFrecuenciesPerBar = (UnityScript.Lang.Array)new[] { itemsBar0, itemsBar1, itemsBar2 };
 			// This weapon table sums to 100, with the last four slots at 10 each.
-			array7 = (UnityScript.Lang.Array)new[] { 0f, 0f, 2f, 16f, 2f, 0f, 4f, 16f, 4f, 0f, 2f, 12f, 2f, 0f, 10f, 10f, 10f, 10f };
-			array8 = (UnityScript.Lang.Array)new[] { 0f, 0f, 1.92f, 15.38f, 1.92f, 0f, 1.92f, 11.54f, 7.69f, 0f, 1.92f, 15.38f, 3.85f, 0f, 9.62f, 9.62f, 9.62f, 9.62f };
-			array9 = (UnityScript.Lang.Array)new[] { 0f, 0f, 1.87f, 13.08f, 3.74f, 0f, 0f, 9.35f, 9.35f, 0.93f, 0f, 14.95f, 7.48f, 1.87f, 9.35f, 9.35f, 9.35f, 9.35f };
-			Instance.weaponsFrecuenciesPerBar = (UnityScript.Lang.Array)new[] { array7, array8, array9 };
+			weaponsBar0 = (UnityScript.Lang.Array)new[] { 0f, 0f, 2f, 16f, 2f, 0f, 4f, 16f, 4f, 0f, 2f, 12f, 2f, 0f, 10f, 10f, 10f, 10f };
+			weaponsBar1 = (UnityScript.Lang.Array)new[] { 0f, 0f, 1.92f, 15.38f, 1.92f, 0f, 1.92f, 11.54f, 7.69f, 0f, 1.92f, 15.38f, 3.85f, 0f, 9.62f, 9.62f, 9.62f, 9.62f };
+			weaponsBar2 = (UnityScript.Lang.Array)new[] { 0f, 0f, 1.87f, 13.08f, 3.74f, 0f, 0f, 9.35f, 9.35f, 0.93f, 0f, 14.95f, 7.48f, 1.87f, 9.35f, 9.35f, 9.35f, 9.35f };
+			Instance.weaponsFrecuenciesPerBar = (UnityScript.Lang.Array)new[] { weaponsBar0, weaponsBar1, weaponsBar2 };
 			specialSpawnInBarNumber[0] = 5;
 			specialSpawnInBarNumber[1] = 6;
 			specialSpawnInBarNumber[2] = 8;
@@ -1122,8 +1098,7 @@ public partial class StageManager : MonoBehaviour
 			// Stage 4 adds the `Gerald` and `Princess` speakers, and `Princess` appears only in
 			// its boss-end dialogue.
 			dialogueIntro = new Dialogue[9];
-			i = 0;
-			for (; i < dialogueIntro.Length; i = i + 1)
+			for (int i = 0; i < dialogueIntro.Length; i++)
 			{
 				dialogueIntro[i] = new Dialogue();
 			}
@@ -1209,8 +1184,7 @@ public partial class StageManager : MonoBehaviour
 				dialogueIntro[8].character = Dialogue.Character.Gerald;
 			}
 			dialogueBossStart = new Dialogue[3];
-			i = 0;
-			for (; i < dialogueBossStart.Length; i = i + 1)
+			for (int i = 0; i < dialogueBossStart.Length; i++)
 			{
 				dialogueBossStart[i] = new Dialogue();
 			}
@@ -1248,8 +1222,7 @@ public partial class StageManager : MonoBehaviour
 				dialogueBossStart[2].character = Dialogue.Character.Gerald;
 			}
 			dialogueBossEnd = new Dialogue[11];
-			i = 0;
-			for (; i < dialogueBossEnd.Length; i = i + 1)
+			for (int i = 0; i < dialogueBossEnd.Length; i++)
 			{
 				dialogueBossEnd[i] = new Dialogue();
 			}
@@ -1351,8 +1324,7 @@ public partial class StageManager : MonoBehaviour
 				dialogueBossEnd[10].character = Dialogue.Character.Katy;
 			}
 			advise1 = new Dialogue[1];
-			i = 0;
-			for (; i < advise1.Length; i = i + 1)
+			for (int i = 0; i < advise1.Length; i++)
 			{
 				advise1[i] = new Dialogue();
 			}
@@ -1374,8 +1346,7 @@ public partial class StageManager : MonoBehaviour
 				advise1[0].character = Dialogue.Character.Professor;
 			}
 			advisebar1 = new Dialogue[1];
-			i = 0;
-			for (; i < advisebar1.Length; i = i + 1)
+			for (int i = 0; i < advisebar1.Length; i++)
 			{
 				advisebar1[i] = new Dialogue();
 			}
@@ -1397,8 +1368,7 @@ public partial class StageManager : MonoBehaviour
 				advisebar1[0].character = Dialogue.Character.Professor;
 			}
 			advisebar2 = new Dialogue[1];
-			i = 0;
-			for (; i < advisebar2.Length; i = i + 1)
+			for (int i = 0; i < advisebar2.Length; i++)
 			{
 				advisebar2[i] = new Dialogue();
 			}
@@ -1420,8 +1390,7 @@ public partial class StageManager : MonoBehaviour
 				advisebar2[0].character = Dialogue.Character.Professor;
 			}
 			advisebar3 = new Dialogue[1];
-			i = 0;
-			for (; i < advisebar3.Length; i = i + 1)
+			for (int i = 0; i < advisebar3.Length; i++)
 			{
 				advisebar3[i] = new Dialogue();
 			}
@@ -1444,19 +1413,19 @@ public partial class StageManager : MonoBehaviour
 			}
 			// From stage 4 on, enemy index 9 has weight in all three bars rather than only in the
 			// last.
-			array = (UnityScript.Lang.Array)new[] { 3.23f, 3.23f, 3.23f, 6.45f, 16.13f, 19.35f, 19.35f, 3.23f, 12.9f, 12.9f };
-			array2 = (UnityScript.Lang.Array)new[] { 2.56f, 2.56f, 2.56f, 5.13f, 12.82f, 20.51f, 20.51f, 2.56f, 15.38f, 15.38f };
-			array3 = (UnityScript.Lang.Array)new[] { 2.94f, 2.94f, 2.94f, 5.88f, 11.76f, 17.65f, 17.65f, 2.94f, 17.65f, 17.6f };
-			Instance.enemiesFrecuenciesPerBar = (UnityScript.Lang.Array)new[] { array, array2, array3 };
-			array4 = (UnityScript.Lang.Array)new[] { 6.76f, 8.11f, 12.16f, 10.81f, 9.46f, 8.11f, 6.76f, 4.05f, 6.76f, 5.41f, 4.05f, 4.05f, 4.05f, 2.7f, 0, 2.7f };
-			array5 = (UnityScript.Lang.Array)new[] { 4f, 6.67f, 8f, 8f, 9.33f, 10.67f, 9.33f, 8f, 6.67f, 5.33f, 5.33f, 4f, 4f, 2.67f, 0, 4f };
-			array6 = (UnityScript.Lang.Array)new[] { 4.17f, 5.56f, 6.94f, 6.94f, 8.33f, 8.33f, 11.11f, 9.72f, 6.94f, 5.56f, 5.56f, 5.56f, 4.17f, 2.78f, 0, 4.17f };
-			Instance.itemsFrecuenciesPerBar = (UnityScript.Lang.Array)new[] { array4, array5, array6 };
+			enemiesBar0 = (UnityScript.Lang.Array)new[] { 3.23f, 3.23f, 3.23f, 6.45f, 16.13f, 19.35f, 19.35f, 3.23f, 12.9f, 12.9f };
+			enemiesBar1 = (UnityScript.Lang.Array)new[] { 2.56f, 2.56f, 2.56f, 5.13f, 12.82f, 20.51f, 20.51f, 2.56f, 15.38f, 15.38f };
+			enemiesBar2 = (UnityScript.Lang.Array)new[] { 2.94f, 2.94f, 2.94f, 5.88f, 11.76f, 17.65f, 17.65f, 2.94f, 17.65f, 17.6f };
+			Instance.enemiesFrecuenciesPerBar = (UnityScript.Lang.Array)new[] { enemiesBar0, enemiesBar1, enemiesBar2 };
+			itemsBar0 = (UnityScript.Lang.Array)new[] { 6.76f, 8.11f, 12.16f, 10.81f, 9.46f, 8.11f, 6.76f, 4.05f, 6.76f, 5.41f, 4.05f, 4.05f, 4.05f, 2.7f, 0, 2.7f };
+			itemsBar1 = (UnityScript.Lang.Array)new[] { 4f, 6.67f, 8f, 8f, 9.33f, 10.67f, 9.33f, 8f, 6.67f, 5.33f, 5.33f, 4f, 4f, 2.67f, 0, 4f };
+			itemsBar2 = (UnityScript.Lang.Array)new[] { 4.17f, 5.56f, 6.94f, 6.94f, 8.33f, 8.33f, 11.11f, 9.72f, 6.94f, 5.56f, 5.56f, 5.56f, 4.17f, 2.78f, 0, 4.17f };
+			Instance.itemsFrecuenciesPerBar = (UnityScript.Lang.Array)new[] { itemsBar0, itemsBar1, itemsBar2 };
 			// In stage 4, weapon slots 14 to 17 hold equal weights within each bar.
-			array7 = (UnityScript.Lang.Array)new[] { 0f, 0f, 1.75f, 8.77f, 8.77f, 0f, 0f, 3.51f, 8.77f, 3.51f, 0f, 7.02f, 10.53f, 12.28f, 8.77f, 8.77f, 8.77f, 8.77f };
-			array8 = (UnityScript.Lang.Array)new[] { 0f, 0f, 1.79f, 3.57f, 14.29f, 0f, 0f, 3.57f, 7.14f, 5.36f, 0f, 5.36f, 8.93f, 14.29f, 8.93f, 8.93f, 8.93f, 8.93f };
-			array9 = (UnityScript.Lang.Array)new[] { 0f, 0f, 2.17f, 2.17f, 19.57f, 0f, 0f, 2.17f, 4.35f, 10.87f, 0f, 2.17f, 4.35f, 17.39f, 8.7f, 8.7f, 8.7f, 8.7f };
-			Instance.weaponsFrecuenciesPerBar = (UnityScript.Lang.Array)new[] { array7, array8, array9 };
+			weaponsBar0 = (UnityScript.Lang.Array)new[] { 0f, 0f, 1.75f, 8.77f, 8.77f, 0f, 0f, 3.51f, 8.77f, 3.51f, 0f, 7.02f, 10.53f, 12.28f, 8.77f, 8.77f, 8.77f, 8.77f };
+			weaponsBar1 = (UnityScript.Lang.Array)new[] { 0f, 0f, 1.79f, 3.57f, 14.29f, 0f, 0f, 3.57f, 7.14f, 5.36f, 0f, 5.36f, 8.93f, 14.29f, 8.93f, 8.93f, 8.93f, 8.93f };
+			weaponsBar2 = (UnityScript.Lang.Array)new[] { 0f, 0f, 2.17f, 2.17f, 19.57f, 0f, 0f, 2.17f, 4.35f, 10.87f, 0f, 2.17f, 4.35f, 17.39f, 8.7f, 8.7f, 8.7f, 8.7f };
+			Instance.weaponsFrecuenciesPerBar = (UnityScript.Lang.Array)new[] { weaponsBar0, weaponsBar1, weaponsBar2 };
 			specialSpawnInBarNumber[0] = 5;
 			specialSpawnInBarNumber[1] = 6;
 			specialSpawnInBarNumber[2] = 8;
